@@ -28,9 +28,9 @@ namespace BreakMyBricks
         {
             get {
                 string CurrentDirectoty = string.Empty;
-                // CodeBase is the location of the running assembly, so the settings file is looked
-                // up next to the program rather than in the working directory.
-                CurrentDirectoty = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                // Location is the running assembly's file, so the settings file is looked up next
+                // to the program rather than in the working directory.
+                CurrentDirectoty = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 return CurrentDirectoty;
                 }
         }

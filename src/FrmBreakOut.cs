@@ -293,7 +293,7 @@ namespace BreakMyBricks
 			if (myBackBuffer == null || myBackBuffer.Width != ClientSize.Width || myBackBuffer.Height != ClientSize.Height)
 			{
 				DisposeBackBuffer();
-				myBackBuffer = new Bitmap(ClientSize.Width, ClientSize.Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+				myBackBuffer = new Bitmap(ClientSize.Width, ClientSize.Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
 				myBackBufferGraphics = Graphics.FromImage(myBackBuffer);
 			}
 		}
@@ -367,10 +367,10 @@ namespace BreakMyBricks
 				// burly wood colored electronic paddle
 				myBackBufferGraphics.FillRectangle(
 					new SolidBrush(Color.BurlyWood),
-					(int)PaddlePosition, Height - 20, (int)PaddleSize, 20);
+					(int)PaddlePosition, ClientSize.Height - 20, (int)PaddleSize, 20);
 				myBackBufferGraphics.DrawRectangle(
 					new Pen(Color.White, 2), 
-					(int)PaddlePosition, Height - 20, (int)PaddleSize, 20);
+					(int)PaddlePosition, ClientSize.Height - 20, (int)PaddleSize, 20);
 				
 				// laser ball
 				myBackBufferGraphics.FillEllipse(brush, (int)Math.Round(myBall.Position.X), (int)Math.Round(myBall.Position.Y), 20, 20);
@@ -673,7 +673,7 @@ namespace BreakMyBricks
         {
             MyConfig.Speed = myConfig.Speed;
             MyConfig.PlaySound = myConfig.PlaySound;
-            myConfig.Vibrate = myConfig.Vibrate;
+            MyConfig.VibrateTime = myConfig.VibrateTime;
             MyConfig.Vibrate = myConfig.Vibrate;
             Speed = myConfig.Speed;
         }

@@ -42,7 +42,7 @@ namespace BreakMyBricks
         {
             get
             {
-                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             }
         }
 
