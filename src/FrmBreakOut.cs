@@ -190,7 +190,8 @@ namespace BreakMyBricks
                     // Balls is below 1.
                     timer1.Enabled = false;
                     frmHighScores f = new frmHighScores(Score);
-                    f.Show();
+                    // Abort means the score did not qualify and the form has closed itself.
+                    if (f.DialogResult != DialogResult.Abort) { f.Show(); }
                     // The score is zeroed only after the high score form has been given it.
                     Score = 0;
                 }
