@@ -44,6 +44,7 @@ namespace OpenNETCF
         {
             if (dwMode > 1)
                 return false;
+            LinearGradientMode mode = dwMode == 0 ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical;
             try
             {
                 using (Graphics g = Graphics.FromHdc(hdc))
@@ -53,7 +54,6 @@ namespace OpenNETCF
                         TRIVERTEX from = pVertex[pMesh[i].UpperLeft];
                         TRIVERTEX to = pVertex[pMesh[i].LowerRight];
                         Rectangle rc = Rectangle.FromLTRB(from.x, from.y, to.x, to.y);
-                        LinearGradientMode mode = dwMode == 0 ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical;
                         using (LinearGradientBrush brush = new LinearGradientBrush(rc, from.color, to.color, mode))
                             g.FillRectangle(brush, rc);
                     }
