@@ -21,6 +21,11 @@ namespace BreakMyBricks.Tests
             return Application.OpenForms.OfType<T>().SingleOrDefault();
         }
 
+        protected static void ClickGame(frmBreakOut game, string item)
+        {
+            game.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().Single(m => m.Text == item).PerformClick();
+        }
+
         protected static void Pump(Func<bool> until, int milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);

@@ -10,11 +10,6 @@ namespace BreakMyBricks.Tests
 {
     public class GameTests : FormTest
     {
-        private static void ClickGame(frmBreakOut game, string item)
-        {
-            game.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().Single(m => m.Text == item).PerformClick();
-        }
-
         private static frmBreakOut NewGame()
         {
             frmBreakOut game = new frmBreakOut();

@@ -29,7 +29,7 @@ namespace BreakMyBricks.Tests
             for (int i = 0; i < points.Length; i++)
                 xml += string.Format("<Player{0}Score>{1}</Player{0}Score><Player{0}Name>P{1}</Player{0}Name>", i + 1, points[i]);
             File.WriteAllText(ScoresFile, xml + "<MinValue>10</MinValue></HighScores>");
-            new frmBreakOut().Menu.MenuItems[0].MenuItems[3].PerformClick();
+            ClickGame(new frmBreakOut(), "High Scores");
             return Open<frmHighScores>();
         }
 
