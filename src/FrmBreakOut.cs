@@ -236,6 +236,10 @@ namespace BreakMyBricks
             Stream paddlesnd = myAssembly.GetManifestResourceStream("BreakOut.paddle.wav");
             sndExplosion = new System.Media.SoundPlayer(explosionsnd);
             sndPaddle = new System.Media.SoundPlayer(paddlesnd);
+            // Loaded here once: Mono's Play loads on a pool thread, and two plays before that load
+            // ends read the same stream at once and throw.
+            sndExplosion.Load();
+            sndPaddle.Load();
             // This must come before the Speed assignment, which reads MyConfig.Speed.
             LoadConfiguration();
             Speed = MyConfig.Speed;
