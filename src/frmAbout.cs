@@ -52,15 +52,20 @@ namespace BreakMyBricks
             device.Dispose();
             bitmap.Dispose();
 
-            // Fonts and brushes are created on every paint.
+            // Fonts and brushes are created on every paint and released at its end.
             Font f = new Font("Garamond", 18.0f, FontStyle.Regular);
             Font f2 = new Font("Garamond", 12.0f, FontStyle.Regular);
-            Font f3 = new Font("Tahoma,", 9, FontStyle.Regular);
-            e.Graphics.DrawString("Break My Bricks", f, new SolidBrush(Color.White), 0, 10);
-            e.Graphics.DrawString("Developed by:  Sam Carter", f2, new SolidBrush(Color.White), 0, 53);
-            e.Graphics.DrawString("eMail: sam.carter@mail.example", f3, new SolidBrush(Color.White), 0, 88);
-            e.Graphics.DrawString("Version 1.0", f3, new SolidBrush(Color.White), 0, 195);            
-            e.Graphics.DrawString("http://www.samcarter.example", f3, new SolidBrush(Color.White), 0, 123);            
+            Font f3 = new Font("Tahoma", 9, FontStyle.Regular);
+            Brush white = new SolidBrush(Color.White);
+            e.Graphics.DrawString("Break My Bricks", f, white, 0, 10);
+            e.Graphics.DrawString("Developed by:  Sam Carter", f2, white, 0, 53);
+            e.Graphics.DrawString("eMail: sam.carter@mail.example", f3, white, 0, 88);
+            e.Graphics.DrawString("Version 1.0", f3, white, 0, 195);            
+            e.Graphics.DrawString("http://www.samcarter.example", f3, white, 0, 123);            
+            f.Dispose();
+            f2.Dispose();
+            f3.Dispose();
+            white.Dispose();
         }
 
         private void menuItem1_Click_1(object sender, System.EventArgs e)
