@@ -325,6 +325,10 @@ namespace BreakMyBricks
 			Brush brush;
 			Brush myTextBrush;
 			Font F = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold);
+			Brush brickBrush = new SolidBrush(Color.Red);
+			Brush paddleBrush = new SolidBrush(Color.BurlyWood);
+			Pen blackPen = new Pen(Color.Black, 2);
+			Pen whitePen = new Pen(Color.White, 2);
 
 			int loopStart = System.Environment.TickCount;
 			PrepareBackBuffer();
@@ -353,10 +357,10 @@ namespace BreakMyBricks
 					{
 						// red bricks
 						myBackBufferGraphics.FillRectangle(
-							new SolidBrush(Color.Red), 
+							brickBrush, 
 							brickArray[r, i].brickLocation);
 						myBackBufferGraphics.DrawRectangle(
-							new Pen(Color.Black, 2), 
+							blackPen, 
 							brickArray[r, i].brickLocation);
                     }
                 }
@@ -371,20 +375,27 @@ namespace BreakMyBricks
 			{
 				// burly wood colored electronic paddle
 				myBackBufferGraphics.FillRectangle(
-					new SolidBrush(Color.BurlyWood),
+					paddleBrush,
 					(int)PaddlePosition, ClientSize.Height - 20, (int)PaddleSize, 20);
 				myBackBufferGraphics.DrawRectangle(
-					new Pen(Color.White, 2), 
+					whitePen, 
 					(int)PaddlePosition, ClientSize.Height - 20, (int)PaddleSize, 20);
 				
 				// laser ball
 				myBackBufferGraphics.FillEllipse(brush, (int)Math.Round(myBall.Position.X), (int)Math.Round(myBall.Position.Y), 20, 20);
 				myBackBufferGraphics.DrawEllipse(
-					new Pen(Color.Black, 2), 
+					blackPen, 
 					(int)Math.Round(myBall.Position.X), (int)Math.Round(myBall.Position.Y), 20, 20);
             }
 
 			e.Graphics.DrawImage(myBackBuffer, 0, 0);
+			F.Dispose();
+			brush.Dispose();
+			myTextBrush.Dispose();
+			brickBrush.Dispose();
+			paddleBrush.Dispose();
+			blackPen.Dispose();
+			whitePen.Dispose();
 
 			
 			myLastPaint = loopStart;
