@@ -108,12 +108,11 @@ namespace BreakMyBricks
             set 
 			{
                 _speed = value;
-                // Speed also serves as an angle in radians, so both components get the same value.
-                // With Speed 40, cos(40) ≈ -0.667 and each velocity is about -26.7 pixels per
-                // tick, a diagonal move up and left. Any set discards the current direction and
-                // paddle spin.
-                xVel = Math.Cos(Speed) * Speed;
-                yVel = Math.Cos(Speed) * Speed;
+                // Speed is the ball's pixels per tick, set off up and left at 45 degrees. With
+                // Speed 40 each velocity is about -28.3 pixels per tick. Any set discards the
+                // current direction and paddle spin.
+                xVel = -Math.Cos(Math.PI / 4) * Speed;
+                yVel = -Math.Sin(Math.PI / 4) * Speed;
             }
         }
 
@@ -254,6 +253,9 @@ namespace BreakMyBricks
             GameOver = false;
             Score = 0;
             Balls = 3;
+            PaddleSize = 75;
+            NumberOfColumns = 7;
+            Speed = MyConfig.Speed;
             myBall.Radius = 10;            
 			timer1.Enabled = true;
             myBall.Position.X = ClientSize.Width / 2;
@@ -261,8 +263,8 @@ namespace BreakMyBricks
             // This divides by 7 directly, not by NumberOfColumns; 240 / 7 = 34 px bricks.
             brickWidth = ClientSize.Width / 7;
             brickArray = new Brick[brickRows, BrickColumns];
-            xVel = Math.Cos(Speed) * Speed;
-            yVel = Math.Cos(Speed) * Speed;
+            xVel = -Math.Cos(Math.PI / 4) * Speed;
+            yVel = -Math.Sin(Math.PI / 4) * Speed;
             loadBricks();
         }
 
@@ -405,7 +407,7 @@ namespace BreakMyBricks
 		{
             if (Balls < 1) 
 			{
-                GameOver = true;
+                if (!GameOver) { GameOver = true; }
             } 
 			else 
 			{
@@ -424,9 +426,8 @@ namespace BreakMyBricks
 				// border failure
                 if (myBall.Position.Y - myBall.Radius > ClientSize.Height) 
 				{
-                    // The respawn uses gamePaddle, which mouse moves never change, rather than
-                    // PaddlePosition.
-                    myBall.Position.X = gamePaddle.X + 36 - gameBall.Width / 2;
+                    // The ball comes back centered over the paddle.
+                    myBall.Position.X = PaddlePosition + PaddleSize / 2 - myBall.Radius;
                     myBall.Position.Y = ClientSize.Height / 2;
                     Balls = Balls - 1;
                 }
@@ -540,10 +541,10 @@ namespace BreakMyBricks
 		
 		private bool DoesBallCollideWithThisBrick(Brick brick) 
 		{
-			// The ball is treated as a 20 px square at Position. The second clause also counts any
-			// brick within 20 px above or below the ball's top edge.
+			// The ball is treated as a 20 px square at Position. The second clause counts any brick
+			// that overlaps the ball's 20 px height.
 			if ((brick.brickLocation.Y <= myBall.Position.Y && myBall.Position.Y <= brick.brickLocation.Y + brick.brickLocation.Height) 
-				|| (brick.brickLocation.Y + brick.brickLocation.Height >= myBall.Position.Y - 20 && brick.brickLocation.Y <= myBall.Position.Y + 20)) 
+				|| (brick.brickLocation.Y + brick.brickLocation.Height >= myBall.Position.Y && brick.brickLocation.Y <= myBall.Position.Y + 20)) 
 			{
 				// It is a horizontal hit when the ball's left edge (X) or right edge (X + 20)
 				// falls inside the brick.
@@ -695,8 +696,7 @@ namespace BreakMyBricks
         }
 
         private void mnuHighScores_Click(object sender, System.EventArgs e) {
-            // This toggles rather than stops, so opening high scores while paused resumes play.
-            timer1.Enabled = !timer1.Enabled;                       
+            timer1.Enabled = false;                       
             frmHighScores ss = new frmHighScores();
             ss.Show();
         }

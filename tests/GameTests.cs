@@ -38,9 +38,12 @@ namespace BreakMyBricks.Tests
         }
 
         [Fact]
-        public void BallBreaksABrickForTenPointsAndVibratesWhenAsked()
+        public void BallBreaksABrickItTouchesForTenPointsAndVibratesWhenAsked()
         {
             frmBreakOut game = NewGame();
+            game.Speed = 7;
+            game.GameTic();
+            Assert.Equal(0, game.Score);
             game.MyConfig.Vibrate = true;
             game.MyConfig.VibrateTime = 1;
             TextWriter stdout = Console.Out;
@@ -55,13 +58,19 @@ namespace BreakMyBricks.Tests
         }
 
         [Fact]
-        public void BallMissedByThePaddleCostsOneBall()
+        public void BallMissedByThePaddleCostsOneBallAndComesBackOverIt()
         {
             frmBreakOut game = NewGame();
-            game.PaddlePosition = -1000;
+            game.PaddlePosition = 140;
             for (int tick = 0; tick < 500 && game.Balls == 3; tick++)
                 game.GameTic();
             Assert.Equal(2, game.Balls);
+            using (Bitmap shot = new Bitmap(240, 268))
+            {
+                game.DrawToBitmap(shot, new Rectangle(0, 0, 240, 268));
+                int[] ball = Enumerable.Range(0, 240).Where(x => shot.GetPixel(x, 144).ToArgb() == Color.Blue.ToArgb()).ToArray();
+                Assert.InRange((ball.Min() + ball.Max()) / 2.0, 175.5, 179.5);
+            }
         }
 
         [Fact]
@@ -84,7 +93,7 @@ namespace BreakMyBricks.Tests
         }
 
         [Fact]
-        public void ClearedWallBringsTheNextWithMoreColumnsFasterAndASmallerPaddle()
+        public void ClearedWallBringsTheNextWithMoreColumnsFasterAndASmallerPaddleTillANewGame()
         {
             frmBreakOut game = NewGame();
             double speed = game.Speed;
@@ -92,9 +101,14 @@ namespace BreakMyBricks.Tests
                 brick.isVisible = false;
             game.GameTic();
             Assert.Equal(speed + 0.5, game.Speed);
+            Assert.Equal(speed + 0.5, Math.Sqrt(game.xVel * game.xVel + game.yVel * game.yVel), 6);
             Assert.Equal(65, game.PaddleSize);
             Assert.Equal(9, game.brickArray.GetLength(1));
             Assert.All(game.brickArray.Cast<frmBreakOut.Brick>(), b => Assert.True(b.isVisible));
+            ClickGame(game, "New Game");
+            Assert.Equal(speed, game.Speed);
+            Assert.Equal(75, game.PaddleSize);
+            Assert.Equal(7, game.brickArray.GetLength(1));
         }
 
         [Fact]
