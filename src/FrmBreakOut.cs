@@ -263,8 +263,6 @@ namespace BreakMyBricks
             // This divides by 7 directly, not by NumberOfColumns; 240 / 7 = 34 px bricks.
             brickWidth = ClientSize.Width / 7;
             brickArray = new Brick[brickRows, BrickColumns];
-            xVel = -Math.Cos(Math.PI / 4) * Speed;
-            yVel = -Math.Sin(Math.PI / 4) * Speed;
             loadBricks();
         }
 
