@@ -28,7 +28,7 @@ namespace BreakMyBricks
         private System.Windows.Forms.ListBox listBox1;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label lblName;
-        private System.Windows.Forms.TextBox txtNane;
+        private System.Windows.Forms.TextBox txtName;
         private System.Windows.Forms.Button btnAdd;
         private System.Windows.Forms.MenuItem menuItem2;
 
@@ -69,7 +69,7 @@ namespace BreakMyBricks
             {
                 lblName.Visible = true;
                 btnAdd.Visible = true;
-                txtNane.Visible = true;
+                txtName.Visible = true;
             }
             else
             {
@@ -105,7 +105,7 @@ namespace BreakMyBricks
                     // entry is copied in the same pass.
                     if (!bScoreAdded)
                     {
-                        SavedScoreList.Add(new Scores(txtNane.Text, this.NewHighScore));
+                        SavedScoreList.Add(new Scores(txtName.Text, this.NewHighScore));
                         if (SavedScoreList.Count < 5)
                             SavedScoreList.Add(new Scores(myScoreList[i].Name, myScoreList[i].Score));
                         bScoreAdded = true;
@@ -283,8 +283,8 @@ namespace BreakMyBricks
             ShowHighScores();
             // Hiding the entry controls after adding stops the same score from being inserted a
             // second time.
-            txtNane.Text = string.Empty;
-            txtNane.Visible = false;
+            txtName.Text = string.Empty;
+            txtName.Visible = false;
             btnAdd.Visible = false;
             lblName.Visible = false;
         }
@@ -361,7 +361,7 @@ namespace BreakMyBricks
             this.listBox1 = new System.Windows.Forms.ListBox();
             this.label1 = new System.Windows.Forms.Label();
             this.lblName = new System.Windows.Forms.Label();
-            this.txtNane = new System.Windows.Forms.TextBox();
+            this.txtName = new System.Windows.Forms.TextBox();
             this.btnAdd = new System.Windows.Forms.Button();
             this.menuItem2 = new System.Windows.Forms.MenuItem();
             this.SuspendLayout();
@@ -403,13 +403,13 @@ namespace BreakMyBricks
             this.lblName.Text = "Enter Your Name:";
             this.lblName.Visible = false;
             // 
-            // txtNane
+            // txtName
             // 
-            this.txtNane.Location = new System.Drawing.Point(19, 241);
-            this.txtNane.Name = "txtNane";
-            this.txtNane.Size = new System.Drawing.Size(124, 21);
-            this.txtNane.TabIndex = 5;
-            this.txtNane.Visible = false;
+            this.txtName.Location = new System.Drawing.Point(19, 241);
+            this.txtName.Name = "txtName";
+            this.txtName.Size = new System.Drawing.Size(124, 21);
+            this.txtName.TabIndex = 5;
+            this.txtName.Visible = false;
             // 
             // btnAdd
             // 
@@ -434,7 +434,7 @@ namespace BreakMyBricks
             this.BackColor = System.Drawing.Color.Black;
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.Controls.Add(this.btnAdd);
-            this.Controls.Add(this.txtNane);
+            this.Controls.Add(this.txtName);
             this.Controls.Add(this.lblName);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.listBox1);

@@ -59,7 +59,7 @@ namespace BreakMyBricks.Tests
         {
             LoseLastBall(score);
             frmHighScores scores = Open<frmHighScores>();
-            Control name = scores.Controls["txtNane"];
+            Control name = scores.Controls["txtName"];
             Assert.True(name.Visible);
             name.Text = "Ann";
             ((Button)scores.Controls["btnAdd"]).PerformClick();
