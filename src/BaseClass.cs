@@ -27,11 +27,9 @@ namespace BreakMyBricks
         public string CurrentApplicationPath
         {
             get {
-                string CurrentDirectoty = string.Empty;
                 // Location is the running assembly's file, so the settings file is looked up next
                 // to the program rather than in the working directory.
-                CurrentDirectoty = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                return CurrentDirectoty;
+                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 }
         }
 
@@ -77,14 +75,14 @@ namespace BreakMyBricks
             //Load our Vibrate Setting
             XmlNode node = config.SelectSingleNode("Configuration/Vibrate");
             // Only the exact text "1" turns vibration on; any other value reads as off.
-            MyConfig.Vibrate = node.InnerText == "1" ? true : false;
+            MyConfig.Vibrate = node.InnerText == "1";
 
             node = config.SelectSingleNode("//VibrateTime");
-            MyConfig.VibrateTime = Convert.ToInt32(node.InnerText.ToString());
+            MyConfig.VibrateTime = Convert.ToInt32(node.InnerText);
 
             node = config.SelectSingleNode("//Sound");
             // Text other than true or false, in any case, leaves PlaySound at its default.
-            switch (node.InnerText.ToLower().ToString())
+            switch (node.InnerText.ToLower())
             {
                 case "true":
                     MyConfig.PlaySound = true;
@@ -95,7 +93,7 @@ namespace BreakMyBricks
             }
 
             node = config.SelectSingleNode("//Speed");
-            MyConfig.Speed = Convert.ToInt32(node.InnerText.ToString());
+            MyConfig.Speed = Convert.ToInt32(node.InnerText);
         }
 
         /// <summary>

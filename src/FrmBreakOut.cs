@@ -521,7 +521,7 @@ namespace BreakMyBricks
                 Score += 10;                
                 // Only the vertical direction flips on a brick hit, whichever side was struck.
                 yVel *= -1;                				
-				this.Text = string.Format("Score: {0}", Score.ToString());
+				this.Text = string.Format("Score: {0}", Score);
                 
                 if (MyConfig.PlaySound) 
 				{

@@ -205,19 +205,19 @@ namespace BreakMyBricks
             wins.P5Score = int.Parse(node.InnerText);
 
             node = doc.SelectSingleNode("//Player1Name");
-            wins.P1Name = node.InnerText.ToString();
+            wins.P1Name = node.InnerText;
 
             node = doc.SelectSingleNode("//Player2Name");
-            wins.P2Name = node.InnerText.ToString();
+            wins.P2Name = node.InnerText;
 
             node = doc.SelectSingleNode("//Player3Name");
-            wins.P3Name = node.InnerText.ToString();
+            wins.P3Name = node.InnerText;
 
             node = doc.SelectSingleNode("//Player4Name");
-            wins.P4Name = node.InnerText.ToString();
+            wins.P4Name = node.InnerText;
 
             node = doc.SelectSingleNode("//Player5Name");
-            wins.P5Name = node.InnerText.ToString();
+            wins.P5Name = node.InnerText;
 
             // MinValue is read from its own element rather than worked out from the five scores,
             // so it must be kept equal to the lowest score when the file is written.
