@@ -260,8 +260,8 @@ namespace BreakMyBricks
 			timer1.Enabled = true;
             myBall.Position.X = ClientSize.Width / 2;
             myBall.Position.Y = ClientSize.Height / 2;
-            // This divides by 7 directly, not by NumberOfColumns; 240 / 7 = 34 px bricks.
-            brickWidth = ClientSize.Width / 7;
+            // 240 / 7 = 34 px bricks.
+            brickWidth = ClientSize.Width / NumberOfColumns;
             brickArray = new Brick[brickRows, BrickColumns];
             loadBricks();
         }
@@ -482,7 +482,7 @@ namespace BreakMyBricks
                 if (AllBlocksDestroyed()) 
 				{
                     // Through the Speed setter this also resets both velocities. For example, 40.5
-                    // gives cos(40.5) × 40.5 ≈ -38.2.
+                    // gives -cos(45°) × 40.5 ≈ -28.6 on each axis.
                     Speed += 0.5;
                     PaddleSize -= 10;
                     NumberOfColumns = NumberOfColumns + 2;
