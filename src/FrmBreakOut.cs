@@ -199,7 +199,7 @@ namespace BreakMyBricks
 
         System.Windows.Forms.Timer timer1;
         System.Windows.Forms.MainMenu mainMenu1;
-        System.Windows.Forms.MenuItem menuItem1;
+        System.Windows.Forms.MenuItem mnuGame;
         System.Windows.Forms.MenuItem mnuNewGame;
         System.Windows.Forms.MenuItem mnuOptions;
         System.Windows.Forms.MenuItem mnuHighScores;
@@ -595,7 +595,7 @@ namespace BreakMyBricks
 		{
             this.timer1 = new System.Windows.Forms.Timer();
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.mnuGame = new System.Windows.Forms.MenuItem();
             this.mnuNewGame = new System.Windows.Forms.MenuItem();
             this.mnuPause = new System.Windows.Forms.MenuItem();
             this.mnuOptions = new System.Windows.Forms.MenuItem();
@@ -610,17 +610,17 @@ namespace BreakMyBricks
             this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
 
             // mainMenu1
-            this.mainMenu1.MenuItems.Add(this.menuItem1);
+            this.mainMenu1.MenuItems.Add(this.mnuGame);
             this.mainMenu1.MenuItems.Add(this.mnuAbout);
             
-			// menuItem1
-            this.menuItem1.MenuItems.Add(this.mnuNewGame);
-            this.menuItem1.MenuItems.Add(this.mnuPause);
-            this.menuItem1.MenuItems.Add(this.mnuOptions);            
-            this.menuItem1.MenuItems.Add(this.mnuHighScores);
-            this.menuItem1.MenuItems.Add(this.mnuExit);
-            this.menuItem1.Text = "Game";
-            this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+			// mnuGame
+            this.mnuGame.MenuItems.Add(this.mnuNewGame);
+            this.mnuGame.MenuItems.Add(this.mnuPause);
+            this.mnuGame.MenuItems.Add(this.mnuOptions);            
+            this.mnuGame.MenuItems.Add(this.mnuHighScores);
+            this.mnuGame.MenuItems.Add(this.mnuExit);
+            this.mnuGame.Text = "Game";
+            this.mnuGame.Click += new System.EventHandler(this.mnuGame_Click);
 
 			// mnuNewGame
             this.mnuNewGame.Text = "New Game";
@@ -647,7 +647,7 @@ namespace BreakMyBricks
             this.mnuAbout.Click += new System.EventHandler(this.mnuAbout_Click);
 
 			
-			// Form1
+			// frmBreakOut
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;            
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.Menu = this.mainMenu1;
@@ -713,7 +713,7 @@ namespace BreakMyBricks
             timer1.Enabled = !timer1.Enabled;
         }
 
-        private void menuItem1_Click(object sender, System.EventArgs e) {
+        private void mnuGame_Click(object sender, System.EventArgs e) {
             // This runs when the top-level Game menu is clicked, so opening that menu pauses or
             // resumes play.
             timer1.Enabled = !timer1.Enabled;
